@@ -107,7 +107,7 @@ public static class Scenes
         // Buying comes before the towers, so their Update reads the range and rate it copied this frame.
         var buying = Add<Buying>(new GameObject("Buying"));
         buying.Fiyat = 500;
-        Vector3[] spots = { new Vector3(7.5f, 4f, 0f), new Vector3(11f, 10f, 0f), new Vector3(19f, 11f, 0f), new Vector3(26f, 11f, 0f), new Vector3(34f, 7.5f, 0f), new Vector3(38f, 4f, 0f), new Vector3(11f, -4f, 0f), new Vector3(22.5f, 19f, 0f), new Vector3(34f, 19f, 0f), new Vector3(42f, -4f, 0f) };
+        Vector3[] spots = { new Vector3(11f, 10f, 0f), new Vector3(7.5f, 4f, 0f), new Vector3(19f, 11f, 0f), new Vector3(26f, 11f, 0f), new Vector3(34f, 7.5f, 0f), new Vector3(38f, 4f, 0f), new Vector3(11f, -4f, 0f), new Vector3(22.5f, 19f, 0f), new Vector3(34f, 19f, 0f), new Vector3(42f, -4f, 0f) };
         for (int i = 0; i < spots.Length; i++)
         {
             string field = "TurretSpawnPoint" + (i == 0 ? "" : (i + 1).ToString());
