@@ -357,13 +357,13 @@ public class WaveSpawner : MonoBehaviour
         else
         {
             // Shows one interstitial after clearing each multiple of 10. The flag is cleared again
-            // on multiples of 9.
+            // on multiples of 9 other than 90, which is also a multiple of 10.
             if (round % 10 == 0 && EnemiesAlive == 0 && reklamgöstermebool == false && round > 0)
             {
                 ReklamScript.InsterstitialGoster();
                 reklamgöstermebool = true;
             }
-            if (round % 9 == 0)
+            if (round % 9 == 0 && round % 10 != 0)
             {
                 reklamgöstermebool = false;
             }

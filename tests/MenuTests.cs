@@ -69,6 +69,23 @@ public class MenuTests
     }
 
     [Fact]
+    public void ReopeningTheLevelBringsItBackWhole()
+    {
+        var play = Play.Level(tutorials: false);
+        var spawner = WaveSpawner.instance;
+        var manager = GameManager.instance;
+        play.Until(() => spawner.round == 1);
+        play.Do("click Tus.YeniSahne 1");
+        Assert.NotSame(spawner, WaveSpawner.instance);
+        Assert.NotSame(manager, GameManager.instance);
+        Assert.Same(GameManager.instance.WaveSpawnerScript, WaveSpawner.instance);
+        Assert.Equal(0, WaveSpawner.instance.round);
+        play.Until(() => WaveSpawner.instance.TuruKazandin.activeSelf);
+        Assert.Equal(1, WaveSpawner.instance.round);
+        Assert.Equal(0, WaveSpawner.instance.EnemiesAlive);
+    }
+
+    [Fact]
     public void QuittingEndsTheRun()
     {
         var screen = new StringWriter();

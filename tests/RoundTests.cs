@@ -227,9 +227,12 @@ public class RoundTests
         Assert.Contains("reklamizlepanelEnglish: shown", play.Do("wait 1.1"));
         Assert.Contains("Ad: rewarded video shown", play.Do("click Tus.Reklamizle"));
 
-        Spawner.round = 9;
-        play.Until(() => Spawner.round == 10);
-        var lines = play.Until(() => Spawner.TuruKazandin.activeSelf);
+        // Round 90 is a multiple of 9 too, which re-arms the interstitial.
+        Play.Game.GameLivesScript.GameLive = 1000;
+        Spawner.round = 89;
+        play.Do("click Tus.OyunHizlandirmaAyari");
+        play.Until(() => Spawner.round == 90);
+        var lines = play.Until(() => Spawner.TuruKazandin.activeSelf, 300f);
         lines.AddRange(play.Do("wait 3"));
         Assert.Single(lines, "Ad: interstitial shown");
     }
