@@ -15,7 +15,7 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Quaternion rotation = Quaternion.identity;
 
-        public Transform parent { get; private set; }
+        internal Transform parent { get; private set; }
 
         public Vector3 position
         {
