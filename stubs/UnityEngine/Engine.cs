@@ -37,7 +37,6 @@ namespace UnityEngine
         /// </summary>
         public static void Boot(int scene)
         {
-            new List<GameObject>(roots).ForEach(Object.Destroy);
             PlayerPrefs.ints.Clear();
             Time.timeScale = 1f;
             clock = 0;
@@ -100,19 +99,15 @@ namespace UnityEngine
 
         static Timer Due()
         {
+            timers.RemoveAll(timer => timer.owner.destroyed);
             Timer next = null;
             foreach (var timer in timers)
             {
-                if (timer.owner.destroyed)
-                {
-                    timer.due = double.MaxValue;
-                }
-                else if (timer.due <= clock && timer.frame <= frame && (next == null || timer.due < next.due))
+                if (timer.due <= clock && timer.frame <= frame && (next == null || timer.due < next.due))
                 {
                     next = timer;
                 }
             }
-            timers.RemoveAll(timer => timer.owner.destroyed);
             return next;
         }
 

@@ -56,7 +56,7 @@ namespace UnityEngine
         {
             GameObject source = original as GameObject ?? (original as Component).gameObject;
             var copies = new Dictionary<Object, Object>();
-            GameObject copy = CopyTree(source, copies);
+            GameObject copy = CopyTree(source, parent, copies);
             foreach (var pair in copies)
             {
                 if (pair.Key is Component from && !(from is Transform))
@@ -71,17 +71,17 @@ namespace UnityEngine
                 }
             }
             copy.name = source.name + "(Clone)";
-            copy.transform.SetParent(parent);
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             Engine.Wake(copy);
             return (T)copies[original];
         }
 
-        static GameObject CopyTree(GameObject source, Dictionary<Object, Object> copies)
+        static GameObject CopyTree(GameObject source, Transform parent, Dictionary<Object, Object> copies)
         {
             var copy = new GameObject(source.name) { tag = source.tag, layer = source.layer };
             copy.SetActive(source.activeSelf);
+            copy.transform.SetParent(parent);
             copy.transform.localPosition = source.transform.localPosition;
             copy.transform.rotation = source.transform.rotation;
             copies[source] = copy;
@@ -92,9 +92,7 @@ namespace UnityEngine
             }
             foreach (var child in source.transform.children)
             {
-                var local = child.localPosition;
-                CopyTree(child.gameObject, copies).transform.SetParent(copy.transform);
-                ((Transform)copies[child]).localPosition = local;
+                CopyTree(child.gameObject, copy.transform, copies);
             }
             return copy;
         }
