@@ -21,6 +21,8 @@ public static class Scenes
     static readonly Dictionary<string, GameObject> placeholders = new Dictionary<string, GameObject>();
     // Shown as on a fresh install; every other placeholder object starts hidden, every text shown.
     static readonly string[] shownAtStart = { "sesacik", "MuzikAcik", "MainMenumuzik", "TutorialAcik", "OyunHiz1", "kilitshop", "kilit1", "kilit2", "kilit3", "Oyunicimuzik1", "Oyunicimuzik2", "PauseButton" };
+    // In the level these parts lie inside their panel, so they show only when it does.
+    static readonly string[,] panelParts = { { "GameOverEnglish", "gameoverUı" }, { "GameOverTurkce", "gameoverUı" }, { "GameoverButtonEnglish", "gameoverUı" }, { "GameoverButtonTurkce", "gameoverUı" }, { "GameOverTextEnglish", "gameoverUı" }, { "PauseMenuEnglish", "PauseUı" }, { "PauseMenuTurkce", "PauseUı" }, { "OzelGucBar", "OzelgucbarGameObject" } };
     static readonly Type[] placeholderTypes = { typeof(GameObject), typeof(Text), typeof(Image), typeof(Button), typeof(AudioSource) };
 
     public static void Register()
@@ -147,6 +149,10 @@ public static class Scenes
         crossbowSpot.AddComponent<Collider>();
         Add<PlusCrossbowButton>(crossbowSpot);
         Placeholders();
+        for (int i = 0; i < panelParts.GetLength(0); i++)
+        {
+            placeholders[panelParts[i, 0]].transform.SetParent(placeholders[panelParts[i, 1]].transform);
+        }
     }
 
     /// <summary>
