@@ -102,7 +102,7 @@ public class Enemy : MonoBehaviour
 
             if (WaveSpawner.instance.EnemiesAlive <= 0)
             {
-                if(!GameManager.instance.WaveSpawnerScript.GelistirmelerTutorialTurkce.activeInHierarchy || !GameManager.instance.WaveSpawnerScript.GelistirmelerTutorialEnglish.activeInHierarchy)
+                if(!GameManager.instance.WaveSpawnerScript.GelistirmelerTutorialTurkce.activeInHierarchy && !GameManager.instance.WaveSpawnerScript.GelistirmelerTutorialEnglish.activeInHierarchy)
                 {
                     GameManager.instance.WaveSpawnerScript.TurSonuEkrani = true;
                     sayac++;

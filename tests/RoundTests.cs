@@ -143,6 +143,16 @@ public class RoundTests
     }
 
     [Fact]
+    public void ARoundThatEndsBehindTheUpgradesTutorialPaysNoBonus()
+    {
+        var play = Play.Level();
+        play.Until(() => Alive.Length > 0);
+        Spawner.GelistirmelerTutorialEnglish.SetActive(true);
+        play.Until(() => Spawner.Tutorial2.activeSelf);
+        Assert.Equal(500 + 3 * 50, Play.Gold);
+    }
+
+    [Fact]
     public void WithTutorialsOffNoTutorialShows()
     {
         var play = Play.Level(tutorials: false);
