@@ -171,52 +171,52 @@ public class Buying : MonoBehaviour
     {
         if(TurretSpawnYer==0)
         { 
-          GameObject turretToBuild = (GameObject)Instantiate(firepoint, TurretSpawnPoint.position, TurretSpawnPoint.rotation);
+          Instantiate(firepoint, TurretSpawnPoint.position, TurretSpawnPoint.rotation);
         }
         
         if (TurretSpawnYer == 1)
         {
-          GameObject turretToBuild = (GameObject)Instantiate(firepoint, TurretSpawnPoint2.position, TurretSpawnPoint2.rotation);
+          Instantiate(firepoint, TurretSpawnPoint2.position, TurretSpawnPoint2.rotation);
         }
         
         if (TurretSpawnYer == 2)
         {
-            GameObject turretToBuild = (GameObject)Instantiate(firepoint, TurretSpawnPoint3.position, TurretSpawnPoint3.rotation);
+            Instantiate(firepoint, TurretSpawnPoint3.position, TurretSpawnPoint3.rotation);
         }
         
         if (TurretSpawnYer == 3)
         {
-            GameObject turretToBuild = (GameObject)Instantiate(firepoint, TurretSpawnPoint4.position, TurretSpawnPoint4.rotation);
+            Instantiate(firepoint, TurretSpawnPoint4.position, TurretSpawnPoint4.rotation);
         }
         
         if (TurretSpawnYer == 4)
         {
-            GameObject turretToBuild = (GameObject)Instantiate(firepoint, TurretSpawnPoint5.position, TurretSpawnPoint5.rotation);
+            Instantiate(firepoint, TurretSpawnPoint5.position, TurretSpawnPoint5.rotation);
         }
         
         if (TurretSpawnYer == 5)
         {
-            GameObject turretToBuild = (GameObject)Instantiate(firepoint, TurretSpawnPoint6.position, TurretSpawnPoint6.rotation);
+            Instantiate(firepoint, TurretSpawnPoint6.position, TurretSpawnPoint6.rotation);
         }
         
         if (TurretSpawnYer == 6)
         {
-            GameObject turretToBuild = (GameObject)Instantiate(firepoint, TurretSpawnPoint7.position, TurretSpawnPoint7.rotation);
+            Instantiate(firepoint, TurretSpawnPoint7.position, TurretSpawnPoint7.rotation);
         }
         
         if (TurretSpawnYer ==7)
         {
-            GameObject turretToBuild = (GameObject)Instantiate(firepoint, TurretSpawnPoint8.position, TurretSpawnPoint8.rotation);
+            Instantiate(firepoint, TurretSpawnPoint8.position, TurretSpawnPoint8.rotation);
         }
         
         if (TurretSpawnYer ==8)
         {
-            GameObject turretToBuild = (GameObject)Instantiate(firepoint, TurretSpawnPoint9.position, TurretSpawnPoint9.rotation);
+            Instantiate(firepoint, TurretSpawnPoint9.position, TurretSpawnPoint9.rotation);
         }
         
         if (TurretSpawnYer == 9)
         {
-            GameObject turretToBuild = (GameObject)Instantiate(firepoint, TurretSpawnPoint10.position, TurretSpawnPoint10.rotation);
+            Instantiate(firepoint, TurretSpawnPoint10.position, TurretSpawnPoint10.rotation);
         }
          
     }
