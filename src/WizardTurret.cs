@@ -30,7 +30,7 @@ public class WizardTurret : MonoBehaviour
     {
         // OverlapSphere returns colliders touching the sphere, so an enemy's centre can lie beyond
         // rangeW; the check below drops those.
-        Collider[] enemies = Physics.OverlapSphere(transform.position, rangeW,(int)GameManager.instance.enemyLayer);
+        Collider[] enemies = Physics.OverlapSphere(transform.position, rangeW,GameManager.instance.enemyLayer);
         GameObject[] enemiesGameObj = new GameObject[enemies.Length];
         for (int j = 0; j < enemies.Length; j++)
         {
@@ -112,7 +112,7 @@ public class WizardTurret : MonoBehaviour
             wizardsessayac++;
             GameManager.instance.WizardSesi.SetActive(true);
         }
-        GameObject bulletGO = (GameObject)Instantiate(bulletPrefab, firePoint.position, firePoint.rotation);
+        GameObject bulletGO = Instantiate(bulletPrefab, firePoint.position, firePoint.rotation);
         R_Bullet bullet = bulletGO.GetComponent<R_Bullet>();
 
 

@@ -31,7 +31,7 @@ public class WizardTurret2 : MonoBehaviour
     {
         // Colliders touching the sphere can have centres beyond rangeW; the check below drops
         // those.
-        Collider[] enemies = Physics.OverlapSphere(transform.position,  rangeW, (int)GameManager.instance.enemyLayer);
+        Collider[] enemies = Physics.OverlapSphere(transform.position,  rangeW, GameManager.instance.enemyLayer);
         GameObject[] enemiesGameObj = new GameObject[enemies.Length];
         for (int j = 0; j < enemies.Length; j++)
         {
@@ -112,7 +112,7 @@ public class WizardTurret2 : MonoBehaviour
         }
         // Unlike in WizardTurret, the counter advances even while sound is off.
         wizard2sessayac += 1;
-        GameObject bulletGO = (GameObject)Instantiate(bulletPrefab, firePoint.position, firePoint.rotation);
+        GameObject bulletGO = Instantiate(bulletPrefab, firePoint.position, firePoint.rotation);
         R_Bullet bullet = bulletGO.GetComponent<R_Bullet>();
 
 
