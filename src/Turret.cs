@@ -48,16 +48,16 @@ public class Turret : MonoBehaviour
         // Only colliders on GameManager's enemyLayer are found; enemyTag is not consulted here.
         Collider[] enemys = Physics.OverlapSphere(transform.position, range, GameManager.instance.enemyLayer);
         
-        GameObject[] namys = new GameObject[enemys.Length];
+        GameObject[] enemiesGameObj = new GameObject[enemys.Length];
         for (int i =0; i <enemys.Length; ++i)
         {
            
-            namys[i] = enemys[i].gameObject;
+            enemiesGameObj[i] = enemys[i].gameObject;
         } 
 
         float shortestDistance = Mathf.Infinity;
         GameObject nearestEnemy = null;
-        foreach (GameObject enemy in namys)
+        foreach (GameObject enemy in enemiesGameObj)
         {
 
             float distanceToEnemy = Vector3.Distance(transform.position, enemy.transform.position);
